@@ -176,13 +176,13 @@ public class maingame : MonoBehaviour
 		{
 			if (timelapse)
 			{
-			// Time scale is set again each frame while slow motion is on, and reset to 1 rather
-			// than k when it ends.
+			// Time scale is set again each frame while slow motion is on, and goes back to the
+			// level's speed k when it ends.
 			Time.timeScale=0.7f;
 			timelapsetime-=Time.deltaTime;
 				if (timelapsetime<0)
 				{
-					Time.timeScale=1;
+					Time.timeScale=k;
 					timelapse=false;
 				}
 			}
@@ -192,12 +192,13 @@ public class maingame : MonoBehaviour
 				switch (control) 
 				{
 				case 0:
-					// Offset taken on press keeps the paddle from snapping to the finger; toMouse
-					// is computed before screenPos is refreshed.
+					// Offset taken on press keeps the paddle from snapping to the finger; on press
+					// toMouse is taken again from the refreshed screenPos.
 					Vector3 toMouse = Input.mousePosition - screenPos;
 					if (Input.GetMouseButtonDown(0))
 					{
 						screenPos = Camera.main.WorldToScreenPoint(transform.position);
+						toMouse = Input.mousePosition - screenPos;
 						angleOffset = (Mathf.Atan2(transform.right.y, transform.right.x) - Mathf.Atan2(toMouse.y, toMouse.x)) * Mathf.Rad2Deg;
 					}
 					if (Input.GetMouseButton(0))

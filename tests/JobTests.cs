@@ -82,6 +82,17 @@ public class JobTests
 	}
 
 	[Fact]
+	public void TouchTurnsThePaddleWithTheFingerWithoutSnappingOnPress()
+	{
+		Level level = Level.Start("2", "controls=0");
+		level.Run("press 1500 540");
+		level.Run("frames 5");
+		Assert.Equal(267, Paddle(level), 0.5);
+		level.Run("move 960 100");
+		Assert.Equal(267 + 90, Paddle(level), 0.5);
+	}
+
+	[Fact]
 	public void ButtonsTurnWhileHeldAtTheSidesWithOneFinger()
 	{
 		Level level = Level.Start("2", "controls=1");
@@ -150,6 +161,16 @@ public class JobTests
 		Assert.Equal(1.2f, Time.timeScale);
 		Hold(level, "1800", "540");
 		Assert.Equal(267 + 240 - 360, Paddle(level), 0.5);
+	}
+
+	[Fact]
+	public void SlowMotionAfterSpeedUpEndsAtTheLevelSpeed()
+	{
+		Level level = Level.Start("2");
+		level.Run("speedup");
+		level.Run("timelapse");
+		level.Run("frames 600");
+		Assert.Equal(1.2f, Time.timeScale);
 	}
 
 	[Fact]
