@@ -23,6 +23,9 @@ public class Level
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Engine.prefs.Clear();
 		Engine.happened.Clear();
+		Engine.drawn.Clear();
+		Engine.held = false;
+		Engine.fingers = 0;
 		int bricks = 10;
 		foreach (string arg in args.Skip(1))
 		{
