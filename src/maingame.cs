@@ -77,9 +77,9 @@ public class maingame : MonoBehaviour
 					PlayerPrefs.SetInt ("watched", 0);
 			}
 
-			// When "ads" is 0 the player gets 4 lives instead of 3; the same rule recurs on every
-			// restart.
-			if (PlayerPrefs.GetInt ("ads") == 0) {
+			// When "ads" is 0 the player gets 4 lives instead of 3 at level "1"; the same rule recurs
+			// on every restart.
+			if (Application.loadedLevelName == "1" && PlayerPrefs.GetInt ("ads") == 0) {
 					PlayerPrefs.SetInt ("lives", 4);
 			}
 
@@ -177,13 +177,14 @@ public class maingame : MonoBehaviour
 			if (timelapse)
 			{
 			// Time scale is set again each frame while slow motion is on, and goes back to the
-			// level's speed k when it ends.
+			// level's speed k when it ends, with the full 8 seconds ready for the next time.
 			Time.timeScale=0.7f;
 			timelapsetime-=Time.deltaTime;
 				if (timelapsetime<0)
 				{
 					Time.timeScale=k;
 					timelapse=false;
+					timelapsetime=8;
 				}
 			}
 			// Input is ignored when more than one finger is on the screen.

@@ -41,6 +41,8 @@ public class JobTests
 		Assert.Equal(2, PlayerPrefs.GetInt("lastlevel"));
 		Assert.Equal(1, AudioListener.volume);
 		Level.Start("2", "lives=2");
+		Assert.Equal(2, PlayerPrefs.GetInt("lives"));
+		Level.Start("1", "lives=2");
 		Assert.Equal(4, PlayerPrefs.GetInt("lives"));
 	}
 
@@ -84,7 +86,7 @@ public class JobTests
 	[Fact]
 	public void TouchTurnsThePaddleWithTheFingerWithoutSnappingOnPress()
 	{
-		Level level = Level.Start("2", "controls=0");
+		Level level = Level.Start("2", "lives=3", "controls=0");
 		level.Run("press 1500 540");
 		level.Run("frames 5");
 		Assert.Equal(267, Paddle(level), 0.5);
@@ -95,7 +97,7 @@ public class JobTests
 	[Fact]
 	public void ButtonsTurnWhileHeldAtTheSidesWithOneFinger()
 	{
-		Level level = Level.Start("2", "controls=1");
+		Level level = Level.Start("2", "lives=3", "controls=1");
 		Hold(level, "1800", "540");
 		Assert.Equal(267 + 240 - 360, Paddle(level), 0.5);
 		level.Run("release");
@@ -111,7 +113,7 @@ public class JobTests
 	[Fact]
 	public void SwipeTurnsByAVerticalDragBegunAtTheSides()
 	{
-		Level level = Level.Start("2", "controls=2");
+		Level level = Level.Start("2", "lives=3", "controls=2");
 		level.Run("press 1800 800");
 		level.Run("move 1800 260");
 		Assert.Equal(267 + 120 - 360, Paddle(level), 0.5);
@@ -128,7 +130,7 @@ public class JobTests
 	[Fact]
 	public void SettingsChooseTheSchemeSoundAndSensitivity()
 	{
-		Level level = Level.Start("2", "controls=0", "sound=1");
+		Level level = Level.Start("2", "lives=3", "controls=0", "sound=1");
 		level.Run("key escape");
 		level.Run("click 100 100");
 		level.Run("click 900 300");
@@ -151,7 +153,7 @@ public class JobTests
 	[Fact]
 	public void SlowMotionLastsEightSecondsAndSpeedUpKeepsButtonTurning()
 	{
-		Level level = Level.Start("2", "controls=1");
+		Level level = Level.Start("2", "lives=3", "controls=1");
 		level.Run("timelapse");
 		level.Run("frames 560");
 		Assert.Equal(0.7f, Time.timeScale);
@@ -166,11 +168,14 @@ public class JobTests
 	[Fact]
 	public void SlowMotionAfterSpeedUpEndsAtTheLevelSpeed()
 	{
-		Level level = Level.Start("2");
+		Level level = Level.Start("2", "lives=3");
 		level.Run("speedup");
 		level.Run("timelapse");
 		level.Run("frames 600");
 		Assert.Equal(1.2f, Time.timeScale);
+		level.Run("timelapse");
+		level.Run("frames 2");
+		Assert.Equal(0.7f, Time.timeScale);
 	}
 
 	[Fact]
@@ -199,7 +204,7 @@ public class JobTests
 	[Fact]
 	public void LastLevelShowsGameCompleteAndItsExitEndsTheRun()
 	{
-		Level level = Level.Start("45", "0", "score=100", "record=900", "ads=0");
+		Level level = Level.Start("45", "0", "score=100", "record=900", "ads=0", "lives=3");
 		level.Run("frames 1");
 		Assert.Contains("label \"GAME\\nCOMPLETE!\"", level.Screen());
 		Assert.Equal(new[] { "paddle plays sounds[0]", "Main Camera stops", "ReportProgress ACHIEVEMENT_LEVEL_45_ID 100" }, Engine.happened);
