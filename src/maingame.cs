@@ -22,7 +22,7 @@ public class maingame : MonoBehaviour
 	public Texture2D arrow;
 	public bool win;
 	float scrwidth, scrheight;
-	float k=1;
+	float levelSpeed=1;
 	bool set, pause, gameover;
 	/// <summary>
 	/// Seconds the slow-motion effect lasts once timelapse is switched on.
@@ -47,7 +47,7 @@ public class maingame : MonoBehaviour
 	/// <summary>
 	/// Rotation speed in degrees per second; ControlChange overwrites it from the "sence" setting.
 	/// </summary>
-	int kspeed=140;
+	int rotationSpeed=140;
 
 	void OnApplicationFocus(bool focusStatus) {
 		if (!focusStatus) 
@@ -61,7 +61,7 @@ public class maingame : MonoBehaviour
 	void Awake()
 	{
 			Application.targetFrameRate = 50;
-					k = 1;
+					levelSpeed = 1;
 			timelapse = false;
 			PlayerPrefs.SetInt("shar", 0);
 			// Layout works on a 6 by 6 grid; on a 1920 by 1080 screen one cell is 320 by 180.
@@ -82,8 +82,8 @@ public class maingame : MonoBehaviour
 					PlayerPrefs.SetInt ("lives", 4);
 			}
 
-			// Sets the normal speed of 1; the pause code restores k, not 1.
-			Time.timeScale = k;
+			// Sets the normal speed of 1; the pause code restores levelSpeed, not 1.
+			Time.timeScale = levelSpeed;
 			// Remembers the score at level start so the win screen can show what this level
 			// earned.
 			score = PlayerPrefs.GetInt ("score");
@@ -113,8 +113,8 @@ public class maingame : MonoBehaviour
 
 	public void SpeedUp()
 	{
-		k = 1.2f;
-		Time.timeScale = k;
+		levelSpeed = 1.2f;
+		Time.timeScale = levelSpeed;
 	}
 
 	void ControlChange()
@@ -123,13 +123,13 @@ public class maingame : MonoBehaviour
 		switch (PlayerPrefs.GetInt ("sence")) 
 		{
 		case -1:
-			kspeed=200;
+			rotationSpeed=200;
 			break;
 		case 0:
-			kspeed=240;
+			rotationSpeed=240;
 			break;
 		case 1:
-			kspeed=280;
+			rotationSpeed=280;
 			break;
 		}
 	}
@@ -156,7 +156,7 @@ public class maingame : MonoBehaviour
 				pause=false;
 				this.gameObject.GetComponent<AudioSource>().Stop();
 				Camera.main.gameObject.GetComponent<AudioSource>().volume=0.34f;
-				Time.timeScale=k;
+				Time.timeScale=levelSpeed;
 			}
 		}else if (Input.GetKeyDown (KeyCode.Escape)) 
 		{
@@ -175,13 +175,13 @@ public class maingame : MonoBehaviour
 		{
 			if (timelapse)
 			{
-			// Time scale is set again each frame while slow motion is on, and goes back to the
-			// level's speed k when it ends, with the full 8 seconds ready for the next time.
+			// Time scale is set again each frame while slow motion is on, and goes back to
+			// levelSpeed when it ends, with the full 8 seconds ready for the next time.
 			Time.timeScale=0.7f;
 			timelapsetime-=Time.deltaTime;
 				if (timelapsetime<0)
 				{
-					Time.timeScale=k;
+					Time.timeScale=levelSpeed;
 					timelapse=false;
 					timelapsetime=8;
 				}
@@ -212,15 +212,15 @@ public class maingame : MonoBehaviour
 						// Holding the right 30 percent rotates one way, the left 30 percent the
 						// other; the middle does nothing.
 						if (Input.mousePosition.x > Screen.width*0.7f) {
-							// Dividing by k cancels SpeedUp, so rotation speed stays the same at
-							// 1.2 time scale.
-							transform.Rotate (Vector3.forward * kspeed * (Time.deltaTime / k));
+							// Dividing by levelSpeed cancels SpeedUp, so rotation speed stays the same
+							// at 1.2 time scale.
+							transform.Rotate (Vector3.forward * rotationSpeed * (Time.deltaTime / levelSpeed));
 						}
 					}
 
 					if (Input.GetMouseButton (0)) {
 						if (Input.mousePosition.x < Screen.width*0.3f) {
-							transform.Rotate (Vector3.forward * -kspeed * (Time.deltaTime / k));
+							transform.Rotate (Vector3.forward * -rotationSpeed * (Time.deltaTime / levelSpeed));
 						}
 					}
 				break;
@@ -237,9 +237,9 @@ public class maingame : MonoBehaviour
 					if (isDraggingright) {
 						Vector3 movement = Camera.main.ScreenToViewportPoint (Input.mousePosition) - mouseLastFramePosition;
 						mouseLastFramePosition = Camera.main.ScreenToViewportPoint (Input.mousePosition);
-						// Viewport delta times kspeed: a half-screen swipe at kspeed 240 turns 120
-						// degrees.
-						transform.Rotate (Vector3.forward * movement.y * kspeed);
+						// Viewport delta times rotationSpeed: a half-screen swipe at rotationSpeed
+						// 240 turns 120 degrees.
+						transform.Rotate (Vector3.forward * movement.y * rotationSpeed);
 					}
 
 					if (Input.GetMouseButtonDown (0)) {
@@ -252,7 +252,7 @@ public class maingame : MonoBehaviour
 					if (isDragging) {
 						Vector3 movement = Camera.main.ScreenToViewportPoint (Input.mousePosition) - mouseLastFramePosition;
 						mouseLastFramePosition = Camera.main.ScreenToViewportPoint (Input.mousePosition);
-						transform.Rotate (Vector3.forward * movement.y * -kspeed);
+						transform.Rotate (Vector3.forward * movement.y * -rotationSpeed);
 					}
 					if (Input.GetMouseButtonUp (0)) {
 						isDraggingright = false;
@@ -535,7 +535,7 @@ public class maingame : MonoBehaviour
 					pause=false;
 					this.gameObject.GetComponent<AudioSource>().Stop();
 					Camera.main.gameObject.GetComponent<AudioSource>().volume=0.34f;
-					Time.timeScale=k;
+					Time.timeScale=levelSpeed;
 				}
 
 				if (GUI.Button(new Rect(scrwidth, scrheight*3, scrwidth*1.3f, scrwidth*1.3f), play)) 
@@ -543,7 +543,7 @@ public class maingame : MonoBehaviour
 					pause=false;
 					this.gameObject.GetComponent<AudioSource>().Stop();
 					Camera.main.gameObject.GetComponent<AudioSource>().volume=0.34f;
-					Time.timeScale=k;
+					Time.timeScale=levelSpeed;
 				}
 				if (GUI.Button(new Rect(scrwidth*3.7f, scrheight*3, scrwidth*1.3f, scrwidth*1.3f),exit)) 
 				{
