@@ -32,7 +32,7 @@ public class maingame : MonoBehaviour
 	public GUISkin skin;
 	public Texture2D heart, paused;
 	bool send;
-	bool isDragging;
+	bool isDraggingleft;
 	bool isDraggingright;
 	Vector3 screenPos;
 	float angleOffset;
@@ -246,17 +246,17 @@ public class maingame : MonoBehaviour
 						//get the starting position
 						if (Input.mousePosition.x < Screen.width * 0.3f) {
 							mouseLastFramePosition = Camera.main.ScreenToViewportPoint (Input.mousePosition);
-							isDragging = true;
+							isDraggingleft = true;
 						}
 					}
-					if (isDragging) {
+					if (isDraggingleft) {
 						Vector3 movement = Camera.main.ScreenToViewportPoint (Input.mousePosition) - mouseLastFramePosition;
 						mouseLastFramePosition = Camera.main.ScreenToViewportPoint (Input.mousePosition);
 						transform.Rotate (Vector3.forward * movement.y * -rotationSpeed);
 					}
 					if (Input.GetMouseButtonUp (0)) {
 						isDraggingright = false;
-						isDragging = false;
+						isDraggingleft = false;
 					}
 
 				break;
