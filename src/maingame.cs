@@ -41,8 +41,8 @@ public class maingame : MonoBehaviour
 	/// </summary>
 	float wintimer=20;
 	public int score;
-	string[] toolbarStrings= {"SLOW","MEDIUM","HIGH"};
-	string[] toolbarStrings2= {"TOUCH","BUTTONS","SWIPE"};
+	string[] sensitivityStrings= {"SLOW","MEDIUM","HIGH"};
+	string[] controlStrings= {"TOUCH","BUTTONS","SWIPE"};
 	int control;
 	/// <summary>
 	/// Rotation speed in degrees per second; ControlChange overwrites it from the "sence" setting.
@@ -555,11 +555,11 @@ public class maingame : MonoBehaviour
 			
 			if (set)
 			{
-				float scrplus=0.3f;
+				float labelLeft=0.3f;
 				for (int i=0; i<=2; i++)
 				{
-				GUI.Label(new Rect(scrwidth*scrplus, scrheight*3.3f, scrwidth*1.3f, scrheight*1.3f),toolbarStrings2[i], "but");
-				scrplus+=2.1f;
+				GUI.Label(new Rect(scrwidth*labelLeft, scrheight*3.3f, scrwidth*1.3f, scrheight*1.3f),controlStrings[i], "but");
+				labelLeft+=2.1f;
 				}
 
 				// Only one of the two sound buttons draws at a time, chosen by the saved "sound"
@@ -652,8 +652,8 @@ public class maingame : MonoBehaviour
 			
 				GUI.Label(new Rect(0, scrheight*0.25f, Screen.width, scrheight), "CONTROLS");
 				GUI.Label(new Rect(0, scrheight*4.5f, Screen.width, scrheight), "SENSITIVITY");
-				float scrhelp=0;
-				// Sensitivity runs from -1 to 1 and is used as toolbarStrings[i + 1].
+				float buttonLeft=0;
+				// Sensitivity runs from -1 to 1 and is used as sensitivityStrings[i + 1].
 				for (int i=-1; i<=1; i++)
 				{
 					if (PlayerPrefs.GetInt("sence")==i)
@@ -662,7 +662,7 @@ public class maingame : MonoBehaviour
 						// restored for the other buttons.
 						GUI.skin.customStyles [0].normal.textColor = new Color32 (255, 111, 111, 255);
 						GUI.skin.customStyles [0].fontSize = (int)(scrheight / 2);
-						if (GUI.Button(new Rect(scrwidth*scrhelp, scrheight*4.8f, scrwidth*1.3f, scrheight*1.3f), toolbarStrings[i+1],"but"))
+						if (GUI.Button(new Rect(scrwidth*buttonLeft, scrheight*4.8f, scrwidth*1.3f, scrheight*1.3f), sensitivityStrings[i+1],"but"))
 						{
 							PlayerPrefs.SetInt("sence", i);
 							ControlChange();
@@ -671,13 +671,13 @@ public class maingame : MonoBehaviour
 						GUI.skin.customStyles [0].normal.textColor = new Color32 (255, 255, 255, 255);
 					}
 					else
-					{if (GUI.Button(new Rect(scrwidth*scrhelp, scrheight*4.8f, scrwidth*1.3f, scrheight*1.3f), toolbarStrings[i+1],"but"))
+					{if (GUI.Button(new Rect(scrwidth*buttonLeft, scrheight*4.8f, scrwidth*1.3f, scrheight*1.3f), sensitivityStrings[i+1],"but"))
 						{
 							PlayerPrefs.SetInt("sence", i);
 							ControlChange();
 						}
 					}
-					scrhelp+=2.4f;
+					buttonLeft+=2.4f;
 				}
 			}
 		}
