@@ -74,12 +74,11 @@ public class maingame : MonoBehaviour
 					PlayerPrefs.SetInt ("lives", 3);
 					PlayerPrefs.SetInt ("lastlevel", 0);
 					PlayerPrefs.SetInt ("watched", 0);
-			}
-
-			// When "ads" is 0 the player gets 4 lives instead of 3 at level "1"; the same rule recurs
-			// on every restart.
-			if (Application.loadedLevelName == "1" && PlayerPrefs.GetInt ("ads") == 0) {
-					PlayerPrefs.SetInt ("lives", 4);
+					// When "ads" is 0 the player gets 4 lives instead of 3; the same rule recurs on every
+					// restart.
+					if (PlayerPrefs.GetInt ("ads") == 0) {
+							PlayerPrefs.SetInt ("lives", 4);
+					}
 			}
 
 			// Sets the normal speed of 1; the pause code restores levelSpeed, not 1.
